@@ -1,0 +1,10 @@
+public enum ArkLoginStatus
+{
+	/// <summary>
+	/// -1 marks no result yet; OK is zero.
+	/// </summary>
+	Non = -1,
+	OK,
+	DataNone,
+	DataWrong
+}

@@ -1,0 +1,19 @@
+public enum Heroines_BG_Player
+{
+	/// <summary>
+	/// Colours are zero to three, KING is 4, soldiers are 5 to 12.
+	/// </summary>
+	PINK,
+	GREEN,
+	YELLOW,
+	PURPLR,
+	KING,
+	SOLDIERS_LOWER_RIGHT,
+	SOLDIERS_LOWER_LEFT,
+	SOLDIERS_UPPER_RIGHT,
+	SOLDIERS_UPPER_LEFT,
+	SOLDIERS_LOWER_RIGHT_OTHER,
+	SOLDIERS_LOWER_LEFT_OTHER,
+	SOLDIERS_UPPER_RIGHT_OTHER,
+	SOLDIERS_UPPER_LEFT_OTHER
+}

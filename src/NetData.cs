@@ -1,0 +1,9 @@
+/// <summary>
+/// Type is an int tag, and Data must be cast back by the reader.
+/// </summary>
+public struct NetData
+{
+	public int Type;
+
+	public object Data;
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// The argument is the number of spins, as an int.
+/// </summary>
+public delegate void SpinNumberBtnClickedCB(int iSpinNumber);
