@@ -1,0 +1,9 @@
+public enum VIPStatusType
+{
+	Default = -1,
+	Bronze,
+	Silver,
+	Gold,
+	Ruby,
+	Diamond
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class WindowEffect : MonoBehaviour
+{
+	public void PopIn()
+	{
+		gameObject.SetActive(true);
+	}
+}
