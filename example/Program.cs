@@ -53,6 +53,10 @@ static class Program
 		GameObject effect = new GameObject("Effect");
 		effect.AddComponent<AutoDestory>().m_AutoDestorySec = 0.5f;
 
+		GameObject appsFlyer = new GameObject("AppsFlyer");
+		appsFlyer.AddComponent<AppsFlyerHandler>();
+		PlayerData.Instance.m_sAutoID = "10001";
+
 		Host.RunFrame(0.1f);
 		dailyBonusButton.SendMessage("OnClick");
 		feverBar.Appear();
@@ -78,5 +82,13 @@ static class Program
 		vip.m_iVIPTypeNo = 7;
 		Console.WriteLine("VIP type 7: " + vip.vVIPStatusType + ", " + vip.iStarNum + " stars, " + vip.GetVIPTypeCaption(7));
 		Console.WriteLine(new LvUpInfo());
+
+		// The attribution SDK calls back by message; the purchase code raises the events.
+		appsFlyer.SendMessage("didReceiveConversionData", "{\"af_status\":\"Organic\"}");
+		InAppEventHandler.PurchaseCompelete("USD", "4.99", "1000", "2");
+		Console.WriteLine("AppsFlyer: key " + AppsFlyer.devKey + ", app " + AppsFlyer.appID + ", launch tracked " + AppsFlyer.appLaunchTracked
+			+ ", customer " + AppsFlyer.customerUserID + ", event " + AppsFlyer.richEventName + " " + string.Join(" ", AppsFlyer.richEventValues));
+		InAppEventHandler.UserActivity("daily_bonus");
+		Console.WriteLine("AppsFlyer: event " + AppsFlyer.richEventName + " " + string.Join(" ", AppsFlyer.richEventValues));
 	}
 }
