@@ -2,6 +2,7 @@
 // frames, clicks, calls each component once and prints what it now shows.
 using System;
 using UnityEngine;
+using MiniJSON;
 
 static class Program
 {
@@ -56,6 +57,28 @@ static class Program
 		GameObject appsFlyer = new GameObject("AppsFlyer");
 		appsFlyer.AddComponent<AppsFlyerHandler>();
 		PlayerData.Instance.m_sAutoID = "10001";
+
+		// The network part: GameManager hands the server's replies on each frame.
+		new GameObject("GameManager").AddComponent<GameManager>();
+		GameConfig.Instance.TicketGameName = "DoubleUp";
+		NetConfig netConfig = new NetConfig();
+		netConfig.m_sGameCode = "SLOT";
+		netConfig.m_sIGSIDProtocol = "HTTPS";
+		netConfig.m_sIGSIDHost = "localhost";
+		netConfig.m_iIGSIDPort = 8443;
+		NetworkConnt network = NetworkConnt.Instance;
+		Console.WriteLine("server site set: " + network.setServerSite(netConfig) + ", sign-in " + IGSIDLogin.Instance.m_Protocol + "://" + IGSIDLogin.Instance.m_sHost + ":" + IGSIDLogin.Instance.m_iPort);
+		EventHandler printReply = (sender, e) =>
+		{
+			NetworkConnt.ReceiveDataArgs args = (NetworkConnt.ReceiveDataArgs)e;
+			Console.WriteLine("reply cid " + args.m_uiCID + ", code " + args.m_iCode + ", data " + Json.Serialize(args.m_Data));
+		};
+		network.ReceiveEnterTicketDoubleUpEvent += printReply;
+		network.ReceiveNextLevelTicketDoubleUpEvent += printReply;
+		network.ReceiveDoubleUpTicketGameRewardEvent += printReply;
+		network.SendEnterTicketDoubleUp("DoubleUp");
+		network.SendNextLevelTicketDoubleUp(2, "DoubleUp");
+		network.SendDoubleUpTicketGameReward("DoubleUp");
 
 		Host.RunFrame(0.1f);
 		dailyBonusButton.SendMessage("OnClick");

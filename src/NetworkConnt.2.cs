@@ -1114,6 +1114,7 @@ public partial class NetworkConnt
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    ENTER_TICKET_DOUBLE_UP", Debug.PrintLevel.all);
                         
                         NetworkConnt.ReceiveDataArgs enterTicketDoubleUpGameData = new ReceiveDataArgs();
+                        enterTicketDoubleUpGameData.m_uiCID = recvdArgs.m_uiCID;
                         enterTicketDoubleUpGameData.m_iCode = recvdArgs.m_iCode;
                         enterTicketDoubleUpGameData.m_sDescribe = recvdArgs.m_sDescribe;
                         enterTicketDoubleUpGameData.m_Data = resultData["data"] as IDictionary;
@@ -1128,6 +1129,7 @@ public partial class NetworkConnt
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    NEXTLEVEL_TICKET_DOUBLE_UP", Debug.PrintLevel.all);
                         
                         NetworkConnt.ReceiveDataArgs nextLevelTicketDoubleUpGameData = new ReceiveDataArgs();
+                        nextLevelTicketDoubleUpGameData.m_uiCID = recvdArgs.m_uiCID;
                         nextLevelTicketDoubleUpGameData.m_iCode = recvdArgs.m_iCode;
                         nextLevelTicketDoubleUpGameData.m_sDescribe = recvdArgs.m_sDescribe;
                         nextLevelTicketDoubleUpGameData.m_Data = resultData["data"] as IDictionary;
@@ -1142,6 +1144,7 @@ public partial class NetworkConnt
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    TAKE_TICKET_GAME_REWARD", Debug.PrintLevel.all);
 						
 						NetworkConnt.ReceiveDataArgs doubleUpTicketGameRewardData = new ReceiveDataArgs();
+                        doubleUpTicketGameRewardData.m_uiCID = recvdArgs.m_uiCID;
                         doubleUpTicketGameRewardData.m_iCode = recvdArgs.m_iCode;
                         doubleUpTicketGameRewardData.m_sDescribe = recvdArgs.m_sDescribe;
                         doubleUpTicketGameRewardData.m_Data = resultData["data"] as IDictionary;

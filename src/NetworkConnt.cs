@@ -3,10 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using dalverex.ark;
-using Neptune;
-using We7.CsvReader;
-using DragonBoneSharp.Iga.Event;
-using P31RestKit;
 
 public partial class NetworkConnt
 {

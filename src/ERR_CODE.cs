@@ -1,0 +1,4 @@
+public static class ERR_CODE
+{
+	public const int SUCCESS = 0;
+}

@@ -1,0 +1,7 @@
+public enum ErrorType
+{
+	GameSeverReturnErr,
+	SendFailed,
+	NetworkFailed,
+	JSONParseFailed
+}
