@@ -53,8 +53,8 @@ public partial class NetworkConnt
 
     /// <summary>
     /// With bIsAddCID the next cid is put first, wrapping as removeFromLastCmd does. The command is
-    /// kept for resending, timed when its reply is logged, and one whose sending throws is kept
-    /// for reSendCauseExceptionCmd.
+    /// kept for resending, timed unless rd_IgnoreCmdAry names it, and kept for
+    /// reSendCauseExceptionCmd when its sending throws.
     /// </summary>
     internal void sendCmd(string sCmd, bool bIsAddCID, bool bIsShowLog)
     {

@@ -51,8 +51,7 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object target)
 		{
-			GameObject go = target as GameObject ?? ((Component)target).gameObject;
-			go.m_bDontDestroyOnLoad = true;
+			((GameObject)target).m_bDontDestroyOnLoad = true;
 		}
 	}
 
@@ -237,7 +236,7 @@ namespace UnityEngine
 		}
 	}
 
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	[AttributeUsage(AttributeTargets.Class)]
 	public class RequireComponent : Attribute
 	{
 		public RequireComponent(Type requiredComponent)
