@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class GameManager : MonoBehaviour
 {
-	// NetworkConnt's constructor connects to the release server.
+	// On by default: NetworkConnt's constructor sets its agent up for the release server.
 	public static bool m_bIsNetworkMode = true;
 
 	void Update()
