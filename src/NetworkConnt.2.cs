@@ -124,7 +124,7 @@ public partial class NetworkConnt
 					if (! IsLegalCode(recvdArgs.m_iCode))
 					{
 						m_sCmdErrorDescribe = " Descr: " + recvdArgs.m_sDescribe + ".\n" + getLastCmd(recvdArgs.m_uiCID);
-						Debug.LogError("m_iCode: " + recvdArgs.m_iCode + " > 0 :" + m_sDisconnectDescribe);
+						Debug.LogError("m_iCode: " + recvdArgs.m_iCode + " > 0 :" + m_sCmdErrorDescribe);
 					}
 					
 					string sLastCmd = string.Empty;	
@@ -132,14 +132,12 @@ public partial class NetworkConnt
 					// stay before the dispatch.
 					bool bIsExist = removeFromLastCmd(recvdArgs.m_uiCID, ref sLastCmd, bIsSkipSameTimeRemoveCmd);
 
-                    // Returning here leaves the whole method, not just this entry, so every later
-                    // entry in the same reply array is skipped; the handling flag is cleared first
-                    // because the final reset at the end is never reached.
+                    // Only this entry is skipped; later entries in the same reply array are still
+                    // dispatched.
                     if (! bIsExist || bIsSkipSameTimeRemoveCmd)
                     {
                         Debug.LogError(string.Format("{0} bIsExist:{1} bResendCmdThatBeRemoved:{2}", sCID, bIsExist, bIsSkipSameTimeRemoveCmd));
-                        m_bIsHandlingDataReceived = false;
-                        return;
+                        continue;
                     }
                     
                     //==== RECORD RESPONSE TIME (START) ====

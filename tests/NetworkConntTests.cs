@@ -254,7 +254,7 @@ public class NetworkConntTests : IDisposable
 	}
 
 	[Fact]
-	public void AReplyForAnUnknownCidOrUnder3CharactersStopsTheRestOfThatReply()
+	public void AnEntryForAnUnknownCidIsSkippedAndAReplyUnder3CharactersDisconnects()
 	{
 		m_Network.ReceiveSpinEvent += Keep;
 		try
@@ -263,7 +263,7 @@ public class NetworkConntTests : IDisposable
 				"{\"cid\":900501,\"cmd\":\"SPIN\",\"result\":{\"code\":0,\"descr\":\"\",\"data\":{\"from\":\"second entry\"}}}]");
 			Send("{\"cid\":900501,\"cmd\":\"SPIN\",\"bet\":5}");
 			Host.RunFrame(0.1f);
-			Assert.Equal(5L, Assert.Single(m_Received).m_Data["bet"]);
+			Assert.Equal("second entry", Assert.Single(m_Received).m_Data["from"]);
 
 			ServerReplies("[]");
 			Host.RunFrame(0.1f);
