@@ -19,7 +19,7 @@ public partial class NetworkConnt
 		IList dataList = null;
 		IList gamesInfos = null;
 		object retureValue = null;
-		string sCID = null;
+		string sCmd = null;
 		bool bIsErr = false;
 		CmdType cmdType = CmdType.Default;
 		// Logs the full raw payload at PrintLevel.all.
@@ -81,9 +81,8 @@ public partial class NetworkConnt
 					
 					recvdArgs = new ReceiveCodeArgs();
 					recvdArgs.m_uiCID = Convert.ToUInt32(data["cid"]);
-					// sCID holds the command name from "cmd"; the numeric id of the request is
-					// m_uiCID.
-					sCID = data["cmd"].ToString();
+					// The command name; the numeric id of the request is m_uiCID.
+					sCmd = data["cmd"].ToString();
 					// Convert.ToInt16 throws OverflowException for a code outside -32768..32767,
 					// and Convert.ToUInt32 above throws for a negative cid; either aborts the rest
 					// of the reply.
@@ -136,12 +135,12 @@ public partial class NetworkConnt
                     // dispatched.
                     if (! bIsExist || bIsSkipSameTimeRemoveCmd)
                     {
-                        Debug.LogError(string.Format("{0} bIsExist:{1} bResendCmdThatBeRemoved:{2}", sCID, bIsExist, bIsSkipSameTimeRemoveCmd));
+                        Debug.LogError(string.Format("{0} bIsExist:{1} bResendCmdThatBeRemoved:{2}", sCmd, bIsExist, bIsSkipSameTimeRemoveCmd));
                         continue;
                     }
                     
                     //==== RECORD RESPONSE TIME (START) ====
-                    bool bDurationLogFlag = IsThisCmdNeedSendDurationLog(sCID);
+                    bool bDurationLogFlag = IsThisCmdNeedSendDurationLog(sCmd);
                     if (bDurationLogFlag)
                     {
                         // Expects a timer already stored under this cid; the elapsed time is
@@ -152,7 +151,7 @@ public partial class NetworkConnt
                     }
                     //==== RECORD RESPONSE TIME (END) ====
 					
-                    if (sCID == "LOGIN")
+                    if (sCmd == "LOGIN")
 					{
 						cmdType = CmdType.LOGIN;
                         if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
@@ -170,13 +169,13 @@ public partial class NetworkConnt
                         }
                     }
 
-                    else if (sCID == "ECHO")
+                    else if (sCmd == "ECHO")
                     {
                         // ECHO leaves cmdType at Default and never raises an error.
                         recevieECHO(recvdArgs);
                     }
 
-                    else if (sCID == "GET_USER_INFO")
+                    else if (sCmd == "GET_USER_INFO")
                     {
                         cmdType = CmdType.GET_USER_INFO;
                         if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
@@ -190,7 +189,7 @@ public partial class NetworkConnt
                         }
                     }
 					
-					else if (sCID == "GET_GAMES_INFO")
+					else if (sCmd == "GET_GAMES_INFO")
 					{
 						cmdType = CmdType.GET_GAMES_INFO;
                         if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
@@ -205,7 +204,7 @@ public partial class NetworkConnt
 						}
 					}
 					
-                    else if(sCID == "START_GAME")
+                    else if(sCmd == "START_GAME")
 					{
                         // A failed start only raises m_bIsStartGameFail and never disconnects;
                         // cmdType is not set here.
@@ -221,7 +220,7 @@ public partial class NetworkConnt
                         }
                     }
 
-                    else if (sCID == "ENTER_BONUS_GAME")
+                    else if (sCmd == "ENTER_BONUS_GAME")
                     {
                         cmdType = CmdType.ENTER_BONUS_GAME;
                         if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
@@ -233,11 +232,11 @@ public partial class NetworkConnt
                         else
                         {
                             bIsErr = true;
-                            Debug.LogWarning("Warning: " + sCID + " Wrong");
+                            Debug.LogWarning("Warning: " + sCmd + " Wrong");
                         }
                     }
 					
-					else if (sCID == "ENTER_FEVER_GAME")
+					else if (sCmd == "ENTER_FEVER_GAME")
                     {
                         cmdType = CmdType.ENTER_FEVER_GAME;
                         if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
@@ -249,11 +248,11 @@ public partial class NetworkConnt
                         else
                         {
                             bIsErr = true;
-                            Debug.LogWarning("Warning: " + sCID + " Wrong");
+                            Debug.LogWarning("Warning: " + sCmd + " Wrong");
                         }
                     }
 					
-                    else if (sCID == "ENTER_NEXT_LEVEL")
+                    else if (sCmd == "ENTER_NEXT_LEVEL")
                     {
                         cmdType = CmdType.ENTER_NEXT_LEVEL;
                         if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
@@ -264,11 +263,11 @@ public partial class NetworkConnt
                         else
                         {
                             bIsErr = true;
-                            Debug.LogWarning("Warning: " + sCID + " Wrong");
+                            Debug.LogWarning("Warning: " + sCmd + " Wrong");
                         }
                     }
 					
-                    else if (sCID == "ENTER_FEVER_NEXT_LEVEL")
+                    else if (sCmd == "ENTER_FEVER_NEXT_LEVEL")
                     {
                         cmdType = CmdType.ENTER_FEVER_NEXT_LEVEL;
                         if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
@@ -279,12 +278,12 @@ public partial class NetworkConnt
                         else
                         {
                             bIsErr = true;
-                            Debug.LogWarning("Warning: " + sCID + " Wrong");
+                            Debug.LogWarning("Warning: " + sCmd + " Wrong");
                         }
                     }
 					
 					
-                    else if (sCID == "SPIN")
+                    else if (sCmd == "SPIN")
                     {
                         cmdType = CmdType.SPIN;
                         if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
@@ -297,7 +296,7 @@ public partial class NetworkConnt
                             bIsErr = true;
                         }
                     }
-					else if (sCID == "GET_SPECIAL_BONUS")
+					else if (sCmd == "GET_SPECIAL_BONUS")
                     {
                         // A failure is ignored: no flag, no event, no disconnect.
                         if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
@@ -306,7 +305,7 @@ public partial class NetworkConnt
                             this.recevieGetSpecialBonus(dataData);
                         }
 					}
-					else if (sCID == "GET_FRIENDS")
+					else if (sCmd == "GET_FRIENDS")
 					{
 						if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
 						{
@@ -329,7 +328,7 @@ public partial class NetworkConnt
 						Debug.Log("m_bIsGetingFriends = false", Debug.PrintLevel.all); 
 
 					}	
-					else if (sCID == "ADD_FRIEND")
+					else if (sCmd == "ADD_FRIEND")
 					{
 						if (ReceiveInviteFriendCodeEvent != null)
 						{
@@ -337,14 +336,14 @@ public partial class NetworkConnt
 						}
 					}
 					
-					else if (sCID == "DEL_FRIEND")
+					else if (sCmd == "DEL_FRIEND")
 					{
 						if (ReceiveDeleteFriendCodeEvent != null)
 						{
 							ReceiveDeleteFriendCodeEvent(this, recvdArgs);
 						}
 					}
-					else if (sCID == "ACCEPT_FRIEND" || sCID == "CONFIRM_FRIEND")
+					else if (sCmd == "ACCEPT_FRIEND" || sCmd == "CONFIRM_FRIEND")
 					{
 						if (ReceiveCheckFriendEvent != null)
 						{
@@ -372,7 +371,7 @@ public partial class NetworkConnt
 						}
 					}
 					
-					else if (sCID == "UPDATE_USER_INFO")
+					else if (sCmd == "UPDATE_USER_INFO")
 					{
 						cmdType = CmdType.UPDATE_USER_INFO;
 						// Cleared before the event fires so subscribers can issue a new update
@@ -385,7 +384,7 @@ public partial class NetworkConnt
 						}
 					}
 					
-					else if (sCID == "SEND_GIFT")
+					else if (sCmd == "SEND_GIFT")
 					{
 
 						Debug.Log("sCmd == SEND_GIFT", Debug.PrintLevel.all); 
@@ -412,7 +411,7 @@ public partial class NetworkConnt
                         }
 					}
 					
-					else if (sCID == "COLLECT_GIFT")
+					else if (sCmd == "COLLECT_GIFT")
 					{
 						if (resultData.Contains("data") && (resultData["data"] is IDictionary))
 						{
@@ -421,7 +420,7 @@ public partial class NetworkConnt
 						}
 					}
 					
-					else if (sCID == "GET_GIFT_INFO")
+					else if (sCmd == "GET_GIFT_INFO")
 					{
 						if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
 						{
@@ -437,7 +436,7 @@ public partial class NetworkConnt
 						m_bIsGetingGifts = false;
 					}
 					
-					else if (sCID == "GET_GLOBAL_RANK")
+					else if (sCmd == "GET_GLOBAL_RANK")
 					{
 						if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
 						{
@@ -463,14 +462,14 @@ public partial class NetworkConnt
 						}
 					}
 					
-					else if (sCID == "RESET")
+					else if (sCmd == "RESET")
 					{
 						Debug.LogError("sCmd == \"RESET\"");
 						// Sets the loading indicator to 0 and dispatches nothing else.
 						NetworkForDisconnect.setLoading( 0f );
 					}
 					
-                    else if (sCID == "ENTER_SP_GAME")
+                    else if (sCmd == "ENTER_SP_GAME")
                     {
                         cmdType = CmdType.ENTER_SP_GAME;
                         if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
@@ -483,7 +482,7 @@ public partial class NetworkConnt
                             bIsErr = true;
                         }
                     }
-                    else if (sCID == "START_SP_GAME")
+                    else if (sCmd == "START_SP_GAME")
                     {
                         cmdType = CmdType.START_SP_GAME;
                         if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
@@ -496,7 +495,7 @@ public partial class NetworkConnt
                             bIsErr = true;
                         }
                     }
-					else if( sCID == "BEGIN_SESSION" )
+					else if( sCmd == "BEGIN_SESSION" )
 					{
 						if( recvdArgs.m_iCode == ERR_CODE.SUCCESS )
 						{
@@ -518,7 +517,7 @@ public partial class NetworkConnt
 							Debug.Log( "BEGIN_SESSION: fail " + recvdArgs.m_sDescribe, Debug.PrintLevel.all );
 						}
 					}
-					else if( sCID == "END_SESSION" )
+					else if( sCmd == "END_SESSION" )
 					{
 						if( recvdArgs.m_iCode == ERR_CODE.SUCCESS )
 						{
@@ -529,7 +528,7 @@ public partial class NetworkConnt
 							Debug.Log( "END_SESSION: fail " + recvdArgs.m_sDescribe, Debug.PrintLevel.all );
 						}
 					}
-                    else if (sCID == "SHARE_LUCK")
+                    else if (sCmd == "SHARE_LUCK")
 					{
                         if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
 				        {
@@ -541,7 +540,7 @@ public partial class NetworkConnt
 						}
 					}
 
-                    else if (sCID == "GET_COUPONS")
+                    else if (sCmd == "GET_COUPONS")
                     {
                         gamesInfos = null;
                         if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
@@ -558,7 +557,7 @@ public partial class NetworkConnt
 							Debug.Log( "cmd:GET_COUPONS fail " + recvdArgs.m_sDescribe, Debug.PrintLevel.all );
 						}
 					}
-                    else if (sCID == "COLLECT_COUPON")
+                    else if (sCmd == "COLLECT_COUPON")
                     {
                         // No code check: on failure data may be null and the handler must read
                         // recvdArgs.m_iCode itself; the same holds for the branches below that
@@ -569,7 +568,7 @@ public partial class NetworkConnt
 					
 					
 					
-					else if (sCID == "QUERY_FRIENDS")
+					else if (sCmd == "QUERY_FRIENDS")
 					{
 						dataData = (IDictionary)resultData["data"];
 
@@ -577,19 +576,19 @@ public partial class NetworkConnt
 						// Set after the handler, whatever the code.
 						m_bIsQueryFriendReceived = true;
 					}
-					else if( sCID == "CASH_ITEM" )
+					else if( sCmd == "CASH_ITEM" )
 					{
 						dataData = (IDictionary)resultData["data"];
 						
 						this.recevieCashItem(recvdArgs, dataData);
 					}
-					else if( sCID == "GET_ITEM_INFO" )
+					else if( sCmd == "GET_ITEM_INFO" )
 					{
 						Debug.Log("recevie GET_ITEM_INFO", Debug.PrintLevel.all);
 						dataData = (IDictionary)resultData["data"];
 						this.recevieGetItemInfo(dataData);
 					}
-					else if ( sCID == "GET_TIP")
+					else if ( sCmd == "GET_TIP")
 					{
 						Debug.Log("recevie GET_TIP", Debug.PrintLevel.all);
 						dataData = (IDictionary)resultData["data"];
@@ -598,7 +597,7 @@ public partial class NetworkConnt
 					
 					
 					
-					else if ( sCID == "GET_PROMO_INFO")
+					else if ( sCmd == "GET_PROMO_INFO")
 					{
 						cmdType = CmdType.GET_PROMO_INFO;
 						if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
@@ -612,18 +611,18 @@ public partial class NetworkConnt
 						}
 					}
 					
-					else if (sCID == "SMS_TRANS")
+					else if (sCmd == "SMS_TRANS")
                     {
                         dataData = (IDictionary)resultData["data"];
                         this.recevieSMSTrans(recvdArgs, dataData);
                     }
-                    else if (sCID == "CANCEL_SMS_TRANS")
+                    else if (sCmd == "CANCEL_SMS_TRANS")
                     {
 						dataData = (IDictionary)resultData["data"];
 						this.recevieCancelSMSTrans(recvdArgs, dataData);
                     }
 					
-					else if ( sCID == "ENTER_LUCKY_WHEEL" )
+					else if ( sCmd == "ENTER_LUCKY_WHEEL" )
 					{
 						if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
 						{
@@ -635,7 +634,7 @@ public partial class NetworkConnt
 						}
 					}
 					
-					else if ( sCID == "EXIT_LUCKY_WHEEL" )
+					else if ( sCmd == "EXIT_LUCKY_WHEEL" )
 					{
 						if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
 						{
@@ -647,7 +646,7 @@ public partial class NetworkConnt
 						}
 					}
 					
-					else if ( sCID == "SPIN_LUCKY_WHEEL" )
+					else if ( sCmd == "SPIN_LUCKY_WHEEL" )
 					{
 						if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
 						{
@@ -659,30 +658,30 @@ public partial class NetworkConnt
 						}
 					}
 					
-					else if (sCID == "GET_VIP_INFO")
+					else if (sCmd == "GET_VIP_INFO")
 					{
 						dataData = (IDictionary)resultData["data"];
 						recevieGetVIPInfo(recvdArgs, dataData);
 					}
 
-					else if (sCID == "GET_TICKET_INFO")
+					else if (sCmd == "GET_TICKET_INFO")
 					{
 						dataData = (IDictionary)resultData["data"];
 						recevieGetTicketItemInfo(recvdArgs, dataData);
 					}
 					
-					else if (sCID == "BUY_TICKET")
+					else if (sCmd == "BUY_TICKET")
 					{
 						dataData = (IDictionary)resultData["data"];
 						recevieBuyTicket(recvdArgs, dataData);
 					}
-					else if (sCID == "TOURNAMENT_GET_ROOM_LIST")
+					else if (sCmd == "TOURNAMENT_GET_ROOM_LIST")
 					{
 						Debug.Log("TOURNAMENT_GET_ROOM_LIST received", Debug.PrintLevel.all);
 						ReceiveTournamentGetRoomList(recvdArgs, (IDictionary)resultData["data"]);
 					}
 					
-					else if (sCID == "TOURNAMENT_GET_GAME_LIST")
+					else if (sCmd == "TOURNAMENT_GET_GAME_LIST")
 					{
 						Debug.Log("TOURNAMENT_GET_GAME_LIST received", Debug.PrintLevel.all);
 						if (this.ReceiveTournamentGameListEvent != null)
@@ -694,25 +693,25 @@ public partial class NetworkConnt
 							this.ReceiveTournamentGameListEvent(this, gameListData);
 						}
 					}
-					else if (sCID == "TOURNAMENT_ENTER_GAME")
+					else if (sCmd == "TOURNAMENT_ENTER_GAME")
 					{
 						Debug.Log(" TOURNAMENT_ENTER_GAME received", Debug.PrintLevel.all);
 						recevieTournamentEnterGame(recvdArgs, (IDictionary)resultData["data"]);
 					}
-					else if (sCID == "TOURNAMENT_ENTER_MAINGAME")
+					else if (sCmd == "TOURNAMENT_ENTER_MAINGAME")
 					{
 						Debug.Log(" TOURNAMENT_ENTER_MAINGAME received", Debug.PrintLevel.all);
 						recevieTournamentEnterGame(recvdArgs, (IDictionary)resultData["data"]);
 					}
-					else if (sCID == "TOURNAMENT_GET_LIVE_INFO")
+					else if (sCmd == "TOURNAMENT_GET_LIVE_INFO")
 					{
 						recevieGetTourLiveInfo(recvdArgs, (IDictionary)resultData["data"]);
 					}
-					else if(sCID == "TOURNAMENT_GIVE_UP_CREDIT")
+					else if(sCmd == "TOURNAMENT_GIVE_UP_CREDIT")
 					{
 						ReceiveTourGiveUpCredit(this,recvdData);
 					}
-					else if(sCID == "TOURNAMENT_SPIN")
+					else if(sCmd == "TOURNAMENT_SPIN")
 					{
 						// Tournament spins share CmdType.SPIN and recevieSpin with normal spins,
 						// so a disconnect report cannot tell them apart.
@@ -748,7 +747,7 @@ public partial class NetworkConnt
 							}
 						}
 					}
-					else if (sCID == "TOURNAMENT_FEVER_NEXT_LEVEL")
+					else if (sCmd == "TOURNAMENT_FEVER_NEXT_LEVEL")
 					{
 						if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
 						{
@@ -769,18 +768,18 @@ public partial class NetworkConnt
 								}
 								else
 								{
-									Debug.LogWarning("Warning: " + sCID + " Wrong");
+									Debug.LogWarning("Warning: " + sCmd + " Wrong");
 									bIsErr = true;
 								}
 							}
 							else
 							{
-								Debug.LogWarning("Warning: " + sCID + " Wrong");
+								Debug.LogWarning("Warning: " + sCmd + " Wrong");
 								bIsErr = true;
 							}
 						}
 					}
-					else if (sCID == "TOURNAMENT_BONUS_NEXT_LEVEL")
+					else if (sCmd == "TOURNAMENT_BONUS_NEXT_LEVEL")
 					{
 						if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
 						{
@@ -800,20 +799,20 @@ public partial class NetworkConnt
 								}
 								else
 								{
-									Debug.LogWarning("Warning: " + sCID + " Wrong");
+									Debug.LogWarning("Warning: " + sCmd + " Wrong");
 									bIsErr = true;
 								}
 							}
 							else
 							{
-								Debug.LogWarning("Warning: " + sCID + " Wrong");
+								Debug.LogWarning("Warning: " + sCmd + " Wrong");
 								bIsErr = true;
 							}
 						}
 					}
 
 					
-					else if (sCID == "TOURNAMENT_ENTER_BONUS_GAME")
+					else if (sCmd == "TOURNAMENT_ENTER_BONUS_GAME")
 					{
 						// Unlike ENTER_BONUS_GAME, a failure here only warns and never
 						// disconnects.
@@ -823,11 +822,11 @@ public partial class NetworkConnt
 						}
 						else
 						{
-							Debug.LogWarning("Warning: " + sCID + " Wrong");
+							Debug.LogWarning("Warning: " + sCmd + " Wrong");
 						}
 					}
 					
-					else if (sCID == "TOURNAMENT_ENTER_FEVER_GAME")
+					else if (sCmd == "TOURNAMENT_ENTER_FEVER_GAME")
 					{
 						// Unlike ENTER_FEVER_GAME, a failure here only warns; loading is cancelled
 						// only on success.
@@ -838,11 +837,11 @@ public partial class NetworkConnt
 						}
 						else
 						{
-							Debug.LogWarning("Warning: " + sCID + " Wrong");
+							Debug.LogWarning("Warning: " + sCmd + " Wrong");
 						}
 					}
 					
-					else if (sCID == "TOURNAMENT_GET_HISTORY_LIST")
+					else if (sCmd == "TOURNAMENT_GET_HISTORY_LIST")
 					{
 						// Code 68 is passed through with the data like a success, and the code is
 						// forwarded so the handler can tell the two apart.
@@ -855,7 +854,7 @@ public partial class NetworkConnt
 							bIsErr = true;
 						}
 					}
-					else if (sCID == "TOURNAMENT_GET_SINGLE_HISTORY")
+					else if (sCmd == "TOURNAMENT_GET_SINGLE_HISTORY")
 					{
 						if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)					
 						{
@@ -866,7 +865,7 @@ public partial class NetworkConnt
 							bIsErr = true;
 						}
 					}
-					else if (sCID == "TOURNAMENT_GET_PERSONAL_HISTORY")
+					else if (sCmd == "TOURNAMENT_GET_PERSONAL_HISTORY")
 					{
 						if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
 						{
@@ -877,33 +876,33 @@ public partial class NetworkConnt
 							bIsErr = true;
 						}
 					}
-					else if (sCID == "GET_TOURNAMENT_REWARD")
+					else if (sCmd == "GET_TOURNAMENT_REWARD")
 					{
 						// The handler runs before the error flag is set, so it also receives
 						// failed replies and must cope with null data.
 						recevieTourReward(recvdArgs, (IDictionary)resultData["data"]);
 						bIsErr = recvdArgs.m_iCode != ERR_CODE.SUCCESS;
 					}
-					else if (sCID == "GET_NEWBIE_PACK_INFO")
+					else if (sCmd == "GET_NEWBIE_PACK_INFO")
 					{
 						// Same order as GET_TOURNAMENT_REWARD: handler first, then a non-success
 						// code raises a disconnect.
 						recevieNewbiePackInfo(recvdArgs, (IDictionary)resultData["data"]);
 						bIsErr = recvdArgs.m_iCode != ERR_CODE.SUCCESS;
 					}				
-					else if (sCID == "GET_LINK_REWARD")
+					else if (sCmd == "GET_LINK_REWARD")
 					{
 						recevieLinkReward(recvdArgs, (IDictionary)resultData["data"]);
 					}
 
-					else if (sCID == "ENTER_TRIPLE_SEVEN_SLOT")
+					else if (sCmd == "ENTER_TRIPLE_SEVEN_SLOT")
 					{
 						Debug.Log("received ENTER_TRIPLE_SEVEN_SLOT", Debug.PrintLevel.all);
 						if (ReceivedEnterTripleSevenSlotDataHandler != null)
 							ReceivedEnterTripleSevenSlotDataHandler(this, recvdData);
 					}
 
-					else if (sCID == "SPIN_TRIPLE_SEVEN_SLOT")
+					else if (sCmd == "SPIN_TRIPLE_SEVEN_SLOT")
 					{
 						Debug.Log("received SPIN_TRIPLE_SEVEN_SLOT", Debug.PrintLevel.all);
 						if (ReceivedSpinTripleSevenSlotHandler != null)
@@ -911,14 +910,14 @@ public partial class NetworkConnt
 					}
 					
 					
-					else if (sCID == "SOCIAL_NETWORK_GET_PERSONAL_INFO")
+					else if (sCmd == "SOCIAL_NETWORK_GET_PERSONAL_INFO")
 					{
 						Debug.Log("received SOCIAL_NETWORK_GET_PERSONAL_INFO", Debug.PrintLevel.all);
 						if (ReceiveSocialGetPersonalInfoEvent != null)
 							ReceiveSocialGetPersonalInfoEvent(this, recvdData);
 					}
 
-					else if (sCID == "SOCIAL_NETWORK_GIVE_PRESENT")
+					else if (sCmd == "SOCIAL_NETWORK_GIVE_PRESENT")
 					{
 						Debug.Log("received SOCIAL_NETWORK_GIVE_PRESENT", Debug.PrintLevel.all);
 						
@@ -928,7 +927,7 @@ public partial class NetworkConnt
 
 
 					
-					else if (sCID == "SOCIAL_NETWORK_RECEIVE_PRESENT")
+					else if (sCmd == "SOCIAL_NETWORK_RECEIVE_PRESENT")
 					{
 						Debug.Log("received SOCIAL_NETWORK_GIVE_PRESENT", Debug.PrintLevel.all);
 						
@@ -940,52 +939,52 @@ public partial class NetworkConnt
 							GetSocialReceivePresentData(recvdData.m_Data);
 					}
 						
-					else if (sCID == "SOCIAL_NETWORK_INVITE_TIP")
+					else if (sCmd == "SOCIAL_NETWORK_INVITE_TIP")
 					{
 						Debug.Log("[NetworkConnt SOCIAL_NETWORK_INVITE_TIP received]", Debug.PrintLevel.all);
 						ReceiveInviteTip(this, recvdData);
 					}
 
-					else if (sCID == "SOCIAL_NETWORK_GET_INVITE_INFO")
+					else if (sCmd == "SOCIAL_NETWORK_GET_INVITE_INFO")
 					{
 						Debug.Log("[NetworkConnt SOCIAL_NETWORK_GET_INVITE_INFO received]", Debug.PrintLevel.all);
 						ReceiveInviteInfo(this, recvdData);
 					}
-					else if (sCID == "SOCIAL_NETWORK_ADD_INVITER")
+					else if (sCmd == "SOCIAL_NETWORK_ADD_INVITER")
 					{
 						Debug.Log("[NetworkConnt SOCIAL_NETWORK_ADD_INVITER received]", Debug.PrintLevel.all);
 						ReceiveAddInviter(this, recvdData);
 					}
-					else if (sCID == "SOCIAL_NETWORK_COLLECT_INVITE_REWARD")
+					else if (sCmd == "SOCIAL_NETWORK_COLLECT_INVITE_REWARD")
 					{
 						Debug.Log("[NetworkConnt SOCIAL_NETWORK_COLLECT_INVITE_REWARD received]", Debug.PrintLevel.all);
 						ReceiveCollectInviteReward(this, recvdData);
 					}
-					else if (sCID == "GUIDE_NEXT_STEP")
+					else if (sCmd == "GUIDE_NEXT_STEP")
 					{
 						Debug.Log("[NetworkConnt GUIDE_NEXT_STEP received]", Debug.PrintLevel.all);
 						if (ReceiveGUIDE_NEXT_STEP != null)
 							ReceiveGUIDE_NEXT_STEP(this, recvdData);
 					}
 					
-					else if (sCID == "GET_DAILY_BONUS")
+					else if (sCmd == "GET_DAILY_BONUS")
 					{
 							Debug.Log("[NetworkConnt GET_DAILY_BONUS received]", Debug.PrintLevel.all);
 							ReceiveGetDailyBonus(this, recvdData);
 					}
 					
 					#region For ScratchLottery.
-					else if( sCID == "ENTER_TICKET_MARIO" )
+					else if( sCmd == "ENTER_TICKET_MARIO" )
 					{
 						Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    ENTER_TICKET_MARIO", Debug.PrintLevel.all);
 						receiveStartMarioGame( recvdData );
 					}
-					else if( sCID == "SPIN_TICKET_MARIO" )
+					else if( sCmd == "SPIN_TICKET_MARIO" )
 					{
 						Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    SPIN_TICKET_MARIO", Debug.PrintLevel.all);
 						receiveSpinMarioGame( recvdData );
 					}
-					else if( sCID == "SET_USER_COUNTRY" )
+					else if( sCmd == "SET_USER_COUNTRY" )
 					{
 						Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    UPDATE_COUNTRY", Debug.PrintLevel.all);
 						if(this.ReceiveSetCountryEvent != null)
@@ -995,24 +994,24 @@ public partial class NetworkConnt
 					}
                     #endregion
                     #region For TYPE_TICKET_SCRATCH_GOD_FORTUNE.
-                    else if( sCID == "ENTER_TICKET_GOD" )
+                    else if( sCmd == "ENTER_TICKET_GOD" )
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    ENTER_TICKET_GOD", Debug.PrintLevel.all);
                         receiveEnterTicketGod( recvdData );
                     }
-                    else if( sCID == "START_TICKET_GOD" )
+                    else if( sCmd == "START_TICKET_GOD" )
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    START_TICKET_GOD", Debug.PrintLevel.all);
                         receiveStartTicketGod( recvdData );
                     }
-                    else if( sCID == "NEXTLEVEL_TICKET_GOD" )
+                    else if( sCmd == "NEXTLEVEL_TICKET_GOD" )
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    NEXT_LEVEL_TICKET_GOD", Debug.PrintLevel.all);
                         receiveNextLevelTicketGod( recvdData );
                     }
                     #endregion
                     #region For TYPE_TICKET_SCRATCH_VAMPIRE_MASTER
-                    else if (sCID == "ENTER_TICKET_VAMPIRE")
+                    else if (sCmd == "ENTER_TICKET_VAMPIRE")
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    ENTER_TICKET_VAMPIRE", Debug.PrintLevel.all);
                         NetworkConnt.ReceiveDataArgs enterVampireGameData = new ReceiveDataArgs();
@@ -1027,7 +1026,7 @@ public partial class NetworkConnt
                             this.ReceiveEnterTicketMosterEvent(this, enterVampireGameData);
                         }
                     }
-                    else if (sCID == "START_TICKET_VAMPIRE")
+                    else if (sCmd == "START_TICKET_VAMPIRE")
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    START_TICKET_VAMPIRE", Debug.PrintLevel.all);
                         NetworkConnt.ReceiveDataArgs startVampireGameData = new ReceiveDataArgs();
@@ -1040,7 +1039,7 @@ public partial class NetworkConnt
                             this.ReceiveStartTicketMosterEvent(this, startVampireGameData);
                         }
                     }
-                    else if (sCID == "NEXTLEVEL_TICKET_VAMPIRE")
+                    else if (sCmd == "NEXTLEVEL_TICKET_VAMPIRE")
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    NEXTLEVEL_TICKET_VAMPIRE", Debug.PrintLevel.all);
                         NetworkConnt.ReceiveDataArgs nextLevelVampireGameData = new ReceiveDataArgs();
@@ -1055,32 +1054,32 @@ public partial class NetworkConnt
                     }
                     #endregion
                     #region For TicketScratch
-                    else if (sCID == "TICKET_SCRATCH_WINNERS")
+                    else if (sCmd == "TICKET_SCRATCH_WINNERS")
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    TICKET_SCRATCH_WINNERS", Debug.PrintLevel.all);
                         receiveHistoryInfo(recvdData);
                     }
-                    else if (sCID == "TICKET_SCRATCH_INFO")
+                    else if (sCmd == "TICKET_SCRATCH_INFO")
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    TICKET_SCRATCH_INFO", Debug.PrintLevel.all);
                         receiveScratchGameInfo(recvdData);
                     }
-                    else if (sCID == "TICKET_SCRATCH_USER")
+                    else if (sCmd == "TICKET_SCRATCH_USER")
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    TICKET_SCRATCH_USER", Debug.PrintLevel.all);
                         receiveScratchUserInfo(recvdData);
                     }
-                    else if (sCID == "TICKET_SCRATCH_SELECT_CARD")
+                    else if (sCmd == "TICKET_SCRATCH_SELECT_CARD")
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    TICKET_SCRATCH_SELECT_CARD", Debug.PrintLevel.all);
                         receiveScratchSelectCard(recvdData);
                     }
-                    else if (sCID == "TICKET_SCRATCH_SELECT_GRID")
+                    else if (sCmd == "TICKET_SCRATCH_SELECT_GRID")
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    TICKET_SCRATCH_SELECT_GRID", Debug.PrintLevel.all);
                         receiveScratchSelectGrid(recvdData);
                     }
-                    else if (sCID == "TICKET_SCRATCH_COLLECT")
+                    else if (sCmd == "TICKET_SCRATCH_COLLECT")
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    TICKET_SCRATCH_COLLECT", Debug.PrintLevel.all);
                         receiveScratchCollectAward(recvdData);
@@ -1088,26 +1087,26 @@ public partial class NetworkConnt
                     #endregion
 
                     #region For TicketLobby
-                        else if (sCID == "GET_TICKET_LOBBY_INFO") // 票選大廳
+                        else if (sCmd == "GET_TICKET_LOBBY_INFO") // 票選大廳
 					{
 						ReceiveTicketLobbyInfo(recvdData);
 					}
-                    else if (sCID == "GET_TICKET_LOBBY_INFO2") // 票選大廳
+                    else if (sCmd == "GET_TICKET_LOBBY_INFO2") // 票選大廳
 					{
 						ReceiveTicketLobbyInfoAryFormat(recvdData);
 					}
-                    else if (sCID == "GET_TICKET_GAME_WINNER")
+                    else if (sCmd == "GET_TICKET_GAME_WINNER")
                     {
                         ReceiveTicketGameWinner(recvdData);
                     }
-                    else if (sCID == "GET_TABLE_GAME_LOBBY_INFO")
+                    else if (sCmd == "GET_TABLE_GAME_LOBBY_INFO")
                     {
                         ReceiveTGLobbyInfoAryFormat(recvdData);
                     }
                     #endregion
 					
 					#region For TYPE_TICKET_DOUBLE_UP
-                    else if (sCID == "ENTER_TICKET_DOUBLE_UP")
+                    else if (sCmd == "ENTER_TICKET_DOUBLE_UP")
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    ENTER_TICKET_DOUBLE_UP", Debug.PrintLevel.all);
                         
@@ -1122,7 +1121,7 @@ public partial class NetworkConnt
                             this.ReceiveEnterTicketDoubleUpEvent(this, enterTicketDoubleUpGameData);
                         }
                     }
-                    else if (sCID == "NEXTLEVEL_TICKET_DOUBLE_UP")
+                    else if (sCmd == "NEXTLEVEL_TICKET_DOUBLE_UP")
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    NEXTLEVEL_TICKET_DOUBLE_UP", Debug.PrintLevel.all);
                         
@@ -1137,7 +1136,7 @@ public partial class NetworkConnt
                             this.ReceiveNextLevelTicketDoubleUpEvent(this, nextLevelTicketDoubleUpGameData);
                         }
                     }
-					else if( sCID == "TAKE_TICKET_GAME_REWARD" )
+					else if( sCmd == "TAKE_TICKET_GAME_REWARD" )
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    TAKE_TICKET_GAME_REWARD", Debug.PrintLevel.all);
 						
@@ -1154,34 +1153,34 @@ public partial class NetworkConnt
                     }
 					#endregion
 					#region For TYPE_TICKET_JACK_BEAN
-					else if ( sCID == "ENTER_TICKET_JACK_BEAN" )
+					else if ( sCmd == "ENTER_TICKET_JACK_BEAN" )
 					{
 						// Called directly with recvdData, whatever the code.
 						ReceiveEnterTicketJackBeanEvent(this, recvdData);
 					}
-					else if ( sCID == "START_TICKET_JACK_BEAN" )
+					else if ( sCmd == "START_TICKET_JACK_BEAN" )
 					{
 						ReceiveStartTicketJackBeanEvent(this, recvdData);
 					}
-					else if ( sCID == "NEXTLEVEL_TICKET_JACK_BEAN" )
+					else if ( sCmd == "NEXTLEVEL_TICKET_JACK_BEAN" )
 					{
 						ReceiveNextLevelTicketJackBeanEvent(this, recvdData);
 					}
 					#endregion
 					#region For ChatSystem
-					else if( sCID == "PULL_MSG" )
+					else if( sCmd == "PULL_MSG" )
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    PULL_MSG", Debug.PrintLevel.all);
                         receiveChatSystemPullMsg( recvdData );
                     }
-                    else if( sCID == "PUSH_MSG" )
+                    else if( sCmd == "PUSH_MSG" )
                     {
                         Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    PUSH_MSG", Debug.PrintLevel.all);
                         receiveChatSystemPushMsg( recvdData );
                     }
                     #endregion
 					#region For MailSystemEvent
-					else if (sCID == "PULL_MAIL") // 收件夾查詢
+					else if (sCmd == "PULL_MAIL") // 收件夾查詢
 					{
 						Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    PULL_MAIL", Debug.PrintLevel.all);
 						if(ReceivePullMailEvent != null)
@@ -1189,21 +1188,21 @@ public partial class NetworkConnt
 							ReceivePullMailEvent(this, recvdData);
 						}
 					}
-					else if (sCID == "DELETE_MESSAGE")
+					else if (sCmd == "DELETE_MESSAGE")
 					{
 						Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    DELETE_MESSAGE", Debug.PrintLevel.all);
 					}
-					else if (sCID == "STATUS_MESSAGE") // 讀取訊息
+					else if (sCmd == "STATUS_MESSAGE") // 讀取訊息
 					{
 						Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    STATUS_MESSAGE", Debug.PrintLevel.all);
 						ReceiveStatusMessageEvt(this, recvdData) ;
 					}
-					else if (sCID == "ASK_MESSAGE") // 請求好友幣
+					else if (sCmd == "ASK_MESSAGE") // 請求好友幣
 					{
 						Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    ASK_MESSAGE", Debug.PrintLevel.all);
 						ReceiveAskMessageEvt(this, recvdData) ;
 					}
-					else if (sCID == "ADD_BLACK_FRIEND") // 加入封鎖名單
+					else if (sCmd == "ADD_BLACK_FRIEND") // 加入封鎖名單
 					{
 						Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    ADD_BLACK_FRIEND", Debug.PrintLevel.all);
 						if(ReceiveAddBlackFriendEvt != null)
@@ -1211,7 +1210,7 @@ public partial class NetworkConnt
 							ReceiveAddBlackFriendEvt(this, recvdData) ;
 						}
 					}
-					else if (sCID == "DEL_BLACK_FRIEND") // 將封鎖名單中好友解除封鎖
+					else if (sCmd == "DEL_BLACK_FRIEND") // 將封鎖名單中好友解除封鎖
 					{
 						Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    DEL_BLACK_FRIEND", Debug.PrintLevel.all);
 						if(ReceiveDelBlackFriendEvt != null)
@@ -1219,7 +1218,7 @@ public partial class NetworkConnt
 							ReceiveDelBlackFriendEvt(this, recvdData) ;
 						}
 					}
-					else if (sCID == "GET_BLACK_FRIEND") // 查詢封鎖名單
+					else if (sCmd == "GET_BLACK_FRIEND") // 查詢封鎖名單
 					{
 						Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    GET_BLACK_FRIEND", Debug.PrintLevel.all);
 						if(ReceiveGetBlackFriendEvt != null)
@@ -1229,7 +1228,7 @@ public partial class NetworkConnt
 					}
 					#endregion
 					#region CustomeNetwork
-					else if (sCID == "SOCIAL_NETWORK_GIVE_DECO") // 送出裝飾物
+					else if (sCmd == "SOCIAL_NETWORK_GIVE_DECO") // 送出裝飾物
 					{
 						Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    SOCIAL_NETWORK_GIVE_DECO", Debug.PrintLevel.all);
 						if(ReceiveSocialNetworkGiveDeco != null)
@@ -1237,7 +1236,7 @@ public partial class NetworkConnt
 							ReceiveSocialNetworkGiveDeco(this, recvdData) ;
 						}
 					}
-					else if (sCID == "SOCIAL_NETWORK_GET_DECO_SETTING") // 得到裝飾物
+					else if (sCmd == "SOCIAL_NETWORK_GET_DECO_SETTING") // 得到裝飾物
 					{
 						Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    SOCIAL_NETWORK_GET_DECO_SETTING", Debug.PrintLevel.all);
 						if(ReceiveSocialNetworkGetDecoSetting != null)
@@ -1245,7 +1244,7 @@ public partial class NetworkConnt
 							ReceiveSocialNetworkGetDecoSetting(this, recvdData) ;
 						}
 					}
-					else if (sCID == "SOCIAL_NETWORK_GET_REC_DECO_HISTORY") // 得到收到的裝飾物
+					else if (sCmd == "SOCIAL_NETWORK_GET_REC_DECO_HISTORY") // 得到收到的裝飾物
 					{
 						Debug.Log("[NetworkConnt] [ServerAgent_OnDataReceived]    SOCIAL_NETWORK_GET_REC_DECO_HISTORY", Debug.PrintLevel.all);
 						if(ReceiveSocialNetworkGetRecDecoHistory != null)
@@ -1255,7 +1254,7 @@ public partial class NetworkConnt
 					}
 					#endregion
                     #region Jackpot
-					else if( sCID == "NOTIFY_PLAYER_RANK" ) // 找到玩家排名
+					else if( sCmd == "NOTIFY_PLAYER_RANK" ) // 找到玩家排名
 					{
 						if(ReceiveNotifyPlayerRankEvent != null)
 						{
@@ -1264,7 +1263,7 @@ public partial class NetworkConnt
 					}
 					#endregion
 					#region Message to all game
-					else if ( sCID == "ANNOUNCE" ) // 聊天系統 廣播   
+					else if ( sCmd == "ANNOUNCE" ) // 聊天系統 廣播   
 					{
 						if(ReceiveAnnounceEvent != null)
 						{
@@ -1272,14 +1271,14 @@ public partial class NetworkConnt
 						}
 					}
 					#endregion
-					else if ( sCID == "GET_JP_STATUS" )  
+					else if ( sCmd == "GET_JP_STATUS" )  
 					{
 						if(ReceiveJackpotStatus != null)
 						{
 							ReceiveJackpotStatus(this, recvdData);
 						}
 					}
-					else if ( sCID == "GET_JP_AWARD" )
+					else if ( sCmd == "GET_JP_AWARD" )
 					{
 						Debug.Log("[NetworkConnt GET_JP_AWARD received]", Debug.PrintLevel.all);
 						if(ReceiveJackpotAward != null)
@@ -1287,7 +1286,7 @@ public partial class NetworkConnt
 							ReceiveJackpotAward(this, recvdData);
 						}
 					}
-					else if ( sCID == "GET_JP_WINNER" )
+					else if ( sCmd == "GET_JP_WINNER" )
 					{
 						Debug.Log("[NetworkConnt GET_JP_WINNER received]", Debug.PrintLevel.all);
 						if(ReceiveJackpotWinner != null)
@@ -1295,7 +1294,7 @@ public partial class NetworkConnt
 							ReceiveJackpotWinner(this, recvdData);
 						}
 					}
-					else if ( sCID == "GET_JP_CURRENT_WINNER" )
+					else if ( sCmd == "GET_JP_CURRENT_WINNER" )
 					{
 						Debug.Log("[NetworkConnt GET_JP_CURRENT_WINNER received]", Debug.PrintLevel.all);
 						if(ReceiveJackpotCurrentWinner != null)
@@ -1303,7 +1302,7 @@ public partial class NetworkConnt
 							ReceiveJackpotCurrentWinner(this, recvdData);
 						}
 					}
-					else if ( sCID == "ENTER_FUNKY_MONKEY" )
+					else if ( sCmd == "ENTER_FUNKY_MONKEY" )
 					{
 						Debug.Log("received ENTER_FUNKY_MONKEY", Debug.PrintLevel.all);
 
@@ -1312,7 +1311,7 @@ public partial class NetworkConnt
 							ReceiveEnterMonkeyClimbing(this, recvdData);
 						}
 					}
-					else if ( sCID == "FUNKY_MONKEY_BET" )
+					else if ( sCmd == "FUNKY_MONKEY_BET" )
 					{
 						Debug.Log("received FUNKY_MONKEY_BET", Debug.PrintLevel.all);
 						
@@ -1321,7 +1320,7 @@ public partial class NetworkConnt
 							ReceiveMonkeyClimbingBet(this, recvdData);
 						}
 					}
-					else if ( sCID == "GET_FUNKY_MONKEY_STATE" )
+					else if ( sCmd == "GET_FUNKY_MONKEY_STATE" )
 					{
 						Debug.Log("received GET_FUNKY_MONKEY_STATE", Debug.PrintLevel.all);
 						
@@ -1330,20 +1329,20 @@ public partial class NetworkConnt
 							ReceiveGetMonkeyClimbingState(this, recvdData);
 						}
 					}
-                    else if (IsRouletteData(sCID))
+                    else if (IsRouletteData(sCmd))
                     {
                         // Roulette commands are checked after every literal name above, so a
                         // roulette name equal to one of those is handled there first.
                         if (recvdArgs.m_iCode == ERR_CODE.SUCCESS)
                         {
-                            RouletteReceiveData(sCID, recvdData);
+                            RouletteReceiveData(sCmd, recvdData);
                         }
                         else
                         {
                             bIsErr = true;
                         }
                     }
-					else if( sCID == "GET_CONTEST_RANK_TIP" )
+					else if( sCmd == "GET_CONTEST_RANK_TIP" )
 					{
 						Debug.Log("received GET_CONTEST_RANK_TIP", Debug.PrintLevel.all);
 						
@@ -1352,7 +1351,7 @@ public partial class NetworkConnt
 							ReceiveGetContestRankTipEvent(this, recvdData);
 						}
 					}
-					else if( sCID == "GET_CONTEST_RANK" )
+					else if( sCmd == "GET_CONTEST_RANK" )
 					{
 						Debug.Log("received GET_CONTEST_RANK", Debug.PrintLevel.all);
 						
@@ -1361,7 +1360,7 @@ public partial class NetworkConnt
 							ReceiveGetContestRankEvent(this, recvdData);
 						}
 					}
-					else if( sCID == "GET_LOADING_PAGE_CONTEST_RANK" )
+					else if( sCmd == "GET_LOADING_PAGE_CONTEST_RANK" )
 					{
 						// send message to lobby menu. we add detect game page don't have contest rank UI cause game page don't destroy.
 						Debug.Log("received GET_LOADING_PAGE_CONTEST_RANK", Debug.PrintLevel.all);
@@ -1371,7 +1370,7 @@ public partial class NetworkConnt
 							ReceiveLobbyGetLoadingPageContestRankEvent(this, recvdData);
 						}
 					}
-					else if( sCID == "GET_CONTEST_PRIZE_LIST" )
+					else if( sCmd == "GET_CONTEST_PRIZE_LIST" )
 					{
 						Debug.Log("received GET_CONTEST_PRIZE_LIST", Debug.PrintLevel.all);
 						
@@ -1380,7 +1379,7 @@ public partial class NetworkConnt
 							ReceiveGetContestPrizeListEvent(this, recvdData);
 						}
 					}
-					else if( sCID == "GET_CONTEST_RESULT" )
+					else if( sCmd == "GET_CONTEST_RESULT" )
 					{
 						Debug.Log("received GET_CONTEST_RESULT", Debug.PrintLevel.all);
 						
@@ -1390,7 +1389,7 @@ public partial class NetworkConnt
 						}
 					}
                     #region DURATION_LOG
-                    else if (sCID == "CMD_DURATION")
+                    else if (sCmd == "CMD_DURATION")
                     {
                         Debug.Log("[NetworkConnt CMD_DURATION received]", Debug.PrintLevel.all);
 
@@ -1403,7 +1402,7 @@ public partial class NetworkConnt
                     {
                         // An unknown command is only logged; it neither raises bIsErr nor stops
                         // later entries.
-                        Debug.LogError("Unknow cmd: " + sCID);
+                        Debug.LogError("Unknow cmd: " + sCmd);
                     }
 					
 					// Only branches that set bIsErr reach this; branches that never set cmdType
