@@ -22,7 +22,7 @@ public class GladiatorBgRoundStage : MonoBehaviour {
 		
 		// Splits the round into two digit sprites, e.g. 27 gives 2 and 7; only rounds 0 to 99 fit.
 		m_Number01.ChangeSprite(_round % 10);
-		m_Number10.ChangeSprite((int)(_round / 10));
+		m_Number10.ChangeSprite(_round / 10);
 		
 		// Resize after the sprite change so each digit keeps its native pixel size.
 		m_Sprite10.MakePixelPerfect();

@@ -86,9 +86,9 @@ public partial class NetworkConnt
     const int con_iPingContinueFailByTimeOutDuring = 48;
 
     /// <summary>
-    /// This value equals uint.MaxValue, the upper bound for the cid counter.
+    /// The upper bound for the cid counter.
     /// </summary>
-    const uint st_uiCmdCountMax = 4294967295;
+    const uint st_uiCmdCountMax = uint.MaxValue;
     static uint st_uiCmdCount = 0;
 
     List<string> m_sLastCmds = new List<string>();
@@ -454,14 +454,14 @@ public partial class NetworkConnt
     public bool setServerSite(NetConfig config)
     {
         m_sNetConfig = config;
-        // Only the exact string "HTTPS" selects 1. Any other value, including lowercase "https" or
-        // null, falls back to 0.
-        HTProtocols sIGSIDProtocolType = (HTProtocols)(m_sNetConfig.m_sIGSIDProtocol == "HTTPS" ? 1 : 0);
+        // Only the exact string "HTTPS" selects HTTPS. Any other value, including lowercase "https"
+        // or null, falls back to HTTP.
+        HTProtocols igsidProtocolType = m_sNetConfig.m_sIGSIDProtocol == "HTTPS" ? HTProtocols.HTTPS : HTProtocols.HTTP;
         // Without an IGSIDLogin instance the IGSID connection is not configured, but game settings
         // are still applied.
         if (IGSIDLogin.Instance != null)
         {
-            IGSIDLogin.Instance.SetConnect(m_sNetConfig.m_sGameCode, sIGSIDProtocolType, m_sNetConfig.m_sIGSIDHost, m_sNetConfig.m_iIGSIDPort);
+            IGSIDLogin.Instance.SetConnect(m_sNetConfig.m_sGameCode, igsidProtocolType, m_sNetConfig.m_sIGSIDHost, m_sNetConfig.m_iIGSIDPort);
         }
 
         bool hasGameSettingPass = false;
